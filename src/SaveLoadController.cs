@@ -102,7 +102,13 @@ public class SaveLoadController{
 
 		// StatusInit : Chip
 		str = sr.ReadLine();
-		// Index 1 holds the chip value; a missing or malformed first line throws here, outside any
+		// A 10-character chip line has the length byte 0x0A, a line break, so the first line is
+		// empty and the chips are on the next.
+		if (str == "")
+		{
+			str = sr.ReadLine();
+		}
+		// Index 1 holds the chip value; a missing or malformed chip line throws here, outside any
 		// catch.
 		loadTxt = str.Split (new Char[]{','});
 		SingletonMonoBehaviour<StatusManager>.Instance.ChipInit(float.Parse(loadTxt[1]));
