@@ -1,6 +1,6 @@
 /// <summary>
-/// Build indexes of scenes that the tables load by name; GameScene1 is the map, which BaccaratGM
-/// and BetSample load as index 1.
+/// Build indexes of scenes for FadeManager.LoadLevel; GameScene1 is the map, index 1, which
+/// BaccaratGM and BetSample pass as a number.
 /// </summary>
 public static class SceneType
 {

@@ -29,7 +29,11 @@ public class BaccaratTests : Game
 	public void SideWonPaysDoubleAndTiePaysNineWithTheSideBet(string side, string cards, string result, float chips)
 	{
 		Start("Baccarat", 1000);
-		Play("click " + side, "click Next", "click ↑ 3");
+		if (side != "")
+		{
+			Play("click " + side);
+		}
+		Play("click Next", "click ↑ 3");
 		Deal(cards);
 		Play("click BET");
 		if (side.StartsWith("Tie"))

@@ -13,8 +13,11 @@ public class BlackjackTests : Game
 		Play("click BET", "click STAND");
 		Assert.True(Shows("LOSE"));
 		Assert.Equal(0, Status.ChipsRef());
-		Assert.True(Shows("Bankrupt..."));
+		Play("wait 279");
+		Assert.Equal(4, Cards);
+		Play("wait 1");
 		Assert.Equal(0, Cards);
+		Assert.True(Shows("Bankrupt..."));
 		Play("click");
 		Assert.True(Shows(" BlackJack"));
 		Assert.True(Has(bankrupt));
@@ -30,7 +33,7 @@ public class BlackjackTests : Game
 	[InlineData("10 10 2 7 10", "HIT", "BUST", 900)]
 	[InlineData("1 10 10 7", "", "Black Jack!!", 1150)]
 	[InlineData("S1 2-9 S11 2-9", "", "    Pure\nBlack Jack!!", 2400)]
-	[InlineData("2-3 2-9 2-3 2-9 2-3 2-3 2-3 2-3", "HIT/HIT/HIT/HIT", "6 Under!!", 1700)]
+	[InlineData("2-4 2-9 2-4 2-9 2-4 2-3 2-3 2-3", "HIT/HIT/HIT/HIT", "6 Under!!", 1700)]
 	[InlineData("6 10 7 7 8", "HIT", "6, 7, 8!!", 1400)]
 	[InlineData("7 10 7 10 7", "HIT", "7, 7, 7!!", 1900)]
 	[InlineData("5 10 6 7 10", "DOUBLE DOWN", "WIN", 1200)]

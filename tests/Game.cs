@@ -69,7 +69,7 @@ public abstract class Game : IDisposable
 		var deckMaster = Find<DeckMaster>();
 		var deck = (CardInfo[])typeof(DeckMaster).GetField("deck", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(deckMaster);
 		var order = (CardInfo[])deck.Clone();
-		for (int seed = 0; ; seed++)
+		for (int seed = 0; seed < 5000000; seed++)
 		{
 			UnityEngine.Random.seed = seed;
 			deckMaster.Shuffle();
@@ -81,6 +81,7 @@ public abstract class Game : IDisposable
 				return;
 			}
 		}
+		throw new InvalidOperationException("No seed deals " + cards);
 	}
 
 	static bool Fits(string token, CardInfo card)

@@ -45,6 +45,7 @@ namespace UnityEngine
 			coroutines.Clear();
 			drawn = drawing = new List<Drawing>();
 			pendingScene = null;
+			waking = null;
 			click = null;
 		}
 
