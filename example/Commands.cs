@@ -39,8 +39,7 @@ public static class Commands
 			case "click":
 				bool numbered = words.Length > 2 && int.TryParse(words[^1], out n);
 				var text = string.Join(" ", words[1..(numbered ? ^1 : ^0)]);
-				n = numbered ? n : 1;
-				var button = Await(d => d.kind == "Button" && d.text == text, n);
+				var button = Await(d => d.kind == "Button" && d.text == text, numbered ? n : 1);
 				if (button == null)
 				{
 					Console.WriteLine("no button " + text);

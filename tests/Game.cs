@@ -57,7 +57,7 @@ public abstract class Game : IDisposable
 
 	protected static int Cards => Host.Objects.Count(go => go.GetComponent<Card>() != null);
 
-	protected static T Find<T>() where T : Component => Host.Objects.Select(go => go.GetComponent<T>()).FirstOrDefault(c => c != null);
+	protected static T Find<T>() where T : Component => (T)UnityEngine.Object.FindObjectOfType(typeof(T));
 
 	/// <summary>
 	/// Sets Random.seed so that the table's next shuffle deals cards in this order: a card such as

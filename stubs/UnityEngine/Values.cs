@@ -24,17 +24,7 @@ namespace UnityEngine
 	{
 		public Vector3 eulerAngles { get; private set; }
 
-		public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(Wrap(x), Wrap(y), Wrap(z)) };
-
-		static float Wrap(float angle)
-		{
-			angle %= 360;
-			if (angle < 0)
-			{
-				angle += 360;
-			}
-			return angle >= 360 ? 0 : angle;
-		}
+		public static Quaternion Euler(float x, float y, float z) => new Quaternion { eulerAngles = new Vector3(Mathf.Wrap(x), Mathf.Wrap(y), Mathf.Wrap(z)) };
 	}
 
 	public static class Mathf
@@ -48,12 +38,19 @@ namespace UnityEngine
 		/// <summary>The shortest turn from current to target, in -180 to 180 degrees.</summary>
 		public static float DeltaAngle(float current, float target)
 		{
-			float d = (target - current) % 360;
-			if (d < 0)
-			{
-				d += 360;
-			}
+			float d = Wrap(target - current);
 			return d > 180 ? d - 360 : d;
+		}
+
+		/// <summary>The same angle in 0 to 360, 360 excluded.</summary>
+		internal static float Wrap(float angle)
+		{
+			angle %= 360;
+			if (angle < 0)
+			{
+				angle += 360;
+			}
+			return angle >= 360 ? 0 : angle;
 		}
 	}
 
