@@ -124,7 +124,7 @@ public class BaccaratGM : MonoBehaviour {
 				pp2 = pp1;
 				bp2 = bp1;
 				Stand ();
-			} else if (pp1 % 10 == 7 && bp1 % 10 == 7) {
+			} else if (pp1 % 10 == 7 && bp1 % 10 >= 6) {
 				pp2 = pp1;
 				bp2 = bp1;
 				Stand ();
@@ -179,8 +179,8 @@ public class BaccaratGM : MonoBehaviour {
 		
 			if(GUI.Button(new Rect(462 * rat, 500 * rat, 100 * rat, 50 * rat), "BET", buttonStyle)){
 				// A stake above the chip count is cut to ChipsRefCut. A stake below the minimum of
-				// 10 is raised to 10.
-				if(bettmp > SingletonMonoBehaviour<StatusManager>.Instance.ChipsRef()){
+				// 10 is raised to 10, or cut likewise when fewer than 10 chips are left.
+				if(Mathf.Max(bettmp, 10) > SingletonMonoBehaviour<StatusManager>.Instance.ChipsRef()){
 					bet = SingletonMonoBehaviour<StatusManager>.Instance.ChipsRefCut();
 				}else{
 					if(bettmp < 10){
@@ -257,7 +257,7 @@ public class BaccaratGM : MonoBehaviour {
 			if(GUI.Button(new Rect(577 * rat, 439 * rat, 30 * rat, 50 * rat), "↓", buttonStyle)){if(bet10 > 0){bet10--;}}
             
 			if(GUI.Button(new Rect(462 * rat, 500 * rat, 100 * rat, 50 * rat), "BET", buttonStyle)){
-				if(bettmp > SingletonMonoBehaviour<StatusManager>.Instance.ChipsRef()){
+				if(Mathf.Max(bettmp, 10) > SingletonMonoBehaviour<StatusManager>.Instance.ChipsRef()){
 					tiebet = SingletonMonoBehaviour<StatusManager>.Instance.ChipsRefCut();
 				}else{
 					if(bettmp < 10){
@@ -413,10 +413,10 @@ public class BaccaratGM : MonoBehaviour {
 		}else{
 			pp2 = pp1;
 		}
-		// The banker's raw two-card total is tested here. At 3, the banker draws unless the
+		// The banker's two-card total is tested mod 10 here. At 3, the banker draws unless the
 		// player's third card is 8. At 4, 5 or 6, the banker draws only when that card is 7. In
 		// every other case the banker stands.
-		if(bp1 == 3 && pc3.getNum() != 8){
+		if(bp1 % 10 == 3 && pc3.getNum() != 8){
 			bc3 = dMas.Draw(-18f, 1f, 0f, 180f, 0f, 0f);
 			cMas.MoveCard(bc3, 2.1f, 0f, -0.5f);
 			cMas.RearToFront(bc3, 0);
@@ -425,7 +425,7 @@ public class BaccaratGM : MonoBehaviour {
 			}else{
 				bp2 = bp1;
 			}
-		}else if(bp1 == 4 && pc3.getNum() == 7){
+		}else if(bp1 % 10 == 4 && pc3.getNum() == 7){
 			bc3 = dMas.Draw(-18f, 1f, 0f, 180f, 0f, 0f);
 			cMas.MoveCard(bc3, 2.1f, 0f, -0.5f);
 			cMas.RearToFront(bc3, 0);
@@ -434,7 +434,7 @@ public class BaccaratGM : MonoBehaviour {
 			}else{
 				bp2 = bp1;
 			}
-		}else if(bp1 == 5 && pc3.getNum() == 7){
+		}else if(bp1 % 10 == 5 && pc3.getNum() == 7){
 			bc3 = dMas.Draw(-18f, 1f, 0f, 180f, 0f, 0f);
 			cMas.MoveCard(bc3, 2.1f, 0f, -0.5f);
 			cMas.RearToFront(bc3, 0);
@@ -443,7 +443,7 @@ public class BaccaratGM : MonoBehaviour {
 			}else{
 				bp2 = bp1;
 			}
-		}else if(bp1 == 6 && pc3.getNum() == 7){
+		}else if(bp1 % 10 == 6 && pc3.getNum() == 7){
 			bc3 = dMas.Draw(-18f, 1f, 0f, 180f, 0f, 0f);
 			cMas.MoveCard(bc3, 2.1f, 0f, -0.5f);
 			cMas.RearToFront(bc3, 0);
@@ -502,8 +502,8 @@ public class BaccaratGM : MonoBehaviour {
 			}
 		} else if (pp == bp) {
 			if(tie == 1){
-				// With the tie side bet on, a tie adds 9×bet. A bet of 100 adds 900.
-				SingletonMonoBehaviour<StatusManager>.Instance.ChipAdd(9 * bet);
+				// With the tie side bet on, a tie adds 9×tiebet. A tie stake of 100 adds 900.
+				SingletonMonoBehaviour<StatusManager>.Instance.ChipAdd(9 * tiebet);
 				if(!SingletonMonoBehaviour<StatusManager>.Instance.GetFlag(StatusManager.TrophyName.bcTieBet)){SingletonMonoBehaviour<StatusManager>.Instance.GetTrophy(StatusManager.TrophyName.bcTieBet);}
 				if(!SingletonMonoBehaviour<StatusManager>.Instance.GetFlag(StatusManager.TrophyName.bcWin)){SingletonMonoBehaviour<StatusManager>.Instance.GetTrophy(StatusManager.TrophyName.bcWin);}
 				tieSwit = true;

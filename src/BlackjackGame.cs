@@ -533,8 +533,8 @@ public class BlackjackGame : MonoBehaviour {
 			if(GUI.Button(new Rect(462f * factor,500f * factor, 100f * factor, 50f * factor), "BET", buttonStyle))
 			{
 				// A bet above the chip count is lowered to all chips, and anything under 10
-				// becomes 10.
-				if(bettmp > SingletonMonoBehaviour<StatusManager>.Instance.ChipsRef())
+				// becomes 10, unless fewer than 10 chips are left.
+				if(Mathf.Max(bettmp, 10) > SingletonMonoBehaviour<StatusManager>.Instance.ChipsRef())
 				{
 					bet = SingletonMonoBehaviour<StatusManager>.Instance.ChipsRefCut();
 				}

@@ -33,13 +33,13 @@ public class EncryptDecryptController  {
 		rijndael.IV = iv;
 
 		// open file stream
-		var fsIn  = new FileStream(srcFile , FileMode.Open , FileAccess.Read);
-		var fsOut = new FileStream(destFile, FileMode.Create, FileAccess.Write);
+		using var fsIn  = new FileStream(srcFile , FileMode.Open , FileAccess.Read);
+		using var fsOut = new FileStream(destFile, FileMode.Create, FileAccess.Write);
 		
 		// instance CryptoStream
 		var encryptor = rijndael.CreateEncryptor();
 		// Writes go through the cipher into fsOut; padding is added only when cs is closed.
-		var cs = new CryptoStream(fsOut, encryptor, CryptoStreamMode.Write);
+		using var cs = new CryptoStream(fsOut, encryptor, CryptoStreamMode.Write);
 		
 		// read until end
 		byte[] buffer = new byte[1024];
@@ -86,13 +86,13 @@ public class EncryptDecryptController  {
 		rijndael.IV  = iv;
 		
 		// open file stream
-		var fsIn  = new FileStream(srcFile , FileMode.Open , FileAccess.Read);
-		var fsOut = new FileStream(destFile, FileMode.Create, FileAccess.Write);
+		using var fsIn  = new FileStream(srcFile , FileMode.Open , FileAccess.Read);
+		using var fsOut = new FileStream(destFile, FileMode.Create, FileAccess.Write);
 		
 		// instance CryptoStream
 		var decryptor = rijndael.CreateDecryptor();
 		// A wrong password or corrupt file throws when the final block is unpadded.
-		var cs = new CryptoStream(fsIn, decryptor, CryptoStreamMode.Read) ;
+		using var cs = new CryptoStream(fsIn, decryptor, CryptoStreamMode.Read) ;
 		
 		// read until end
 		byte[] buffer = new byte[1024];

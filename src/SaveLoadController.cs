@@ -100,33 +100,39 @@ public class SaveLoadController{
 
 		// Serch File StreamReader OK
 
-		// StatusInit : Chip
-		str = sr.ReadLine();
-		// A 10-character chip line has the length byte 0x0A, a line break, so the first line is
-		// empty and the chips are on the next.
-		if (str == "")
-		{
+		try {
+			// StatusInit : Chip
 			str = sr.ReadLine();
-		}
-		// Index 1 holds the chip value; a missing or malformed chip line throws here, outside any
-		// catch.
-		loadTxt = str.Split (new Char[]{','});
-		SingletonMonoBehaviour<StatusManager>.Instance.ChipInit(float.Parse(loadTxt[1]));
-
-		// StatusInit : trophy
-		while( sr.Peek() >= 0) {
-			str = sr.ReadLine();
-			loadTxt = str.Split (new Char[]{','});
-			// Empty trophy lines split into one field and are skipped; set trophies split into
-			// three.
-			if(loadTxt.Length == 3)
+			// A 10-character chip line has the length byte 0x0A, a line break, so the first line is
+			// empty and the chips are on the next.
+			if (str == "")
 			{
-				// An unknown trophy name throws, leaving the temp file undeleted.
-				trophyTmp = (StatusManager.TrophyName) Enum.Parse(typeof(StatusManager.TrophyName), loadTxt[1]);
-				SingletonMonoBehaviour<StatusManager>.Instance.TrophyInit(trophyTmp);
-				Debug.Log("load: " + trophyTmp);
+				str = sr.ReadLine();
 			}
+			// Index 1 holds the chip value; a missing or malformed chip line throws here.
+			loadTxt = str.Split (new Char[]{','});
+			SingletonMonoBehaviour<StatusManager>.Instance.ChipInit(float.Parse(loadTxt[1]));
+
+			// StatusInit : trophy
+			while( sr.Peek() >= 0) {
+				str = sr.ReadLine();
+				loadTxt = str.Split (new Char[]{','});
+				// Empty trophy lines split into one field and are skipped; set trophies split into
+				// three.
+				if(loadTxt.Length == 3)
+				{
+					// An unknown trophy name throws.
+					trophyTmp = (StatusManager.TrophyName) Enum.Parse(typeof(StatusManager.TrophyName), loadTxt[1]);
+					SingletonMonoBehaviour<StatusManager>.Instance.TrophyInit(trophyTmp);
+					Debug.Log("load: " + trophyTmp);
+				}
 		
+			}
+		} catch {
+			// A malformed save fails the load like a wrong one, and its plain temp file goes too.
+			sr.Close();
+			System.IO.File.Delete(saveTmpFile);
+			return success;
 		}
 
 		sr.Close();

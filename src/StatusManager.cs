@@ -174,6 +174,8 @@ public class StatusManager : SingletonMonoBehaviour<StatusManager>
 	public void ChipInit(float init)
 	{
 		chips = init;
+		// A loaded or set balance is no round's win, so the next GameEnd measures from here.
+		diff = init;
 	}
 
 	public bool GetFlag(TrophyName name)

@@ -88,12 +88,12 @@ public class BetSample : MonoBehaviour {
 			//Btn
 			if( GUI.Button( new Rect(462 * scale, 500 * scale, 100 * scale, 50 * scale), "BET",buttonStyle) ) {
 				// Over the balance, the bet becomes ChipsRefCut instead of the entry.
-				if(bettmp > SingletonMonoBehaviour<StatusManager>.Instance.ChipsRef()){
+				if(Mathf.Max(bettmp, 10) > SingletonMonoBehaviour<StatusManager>.Instance.ChipsRef()){
 					bet = SingletonMonoBehaviour<StatusManager>.Instance.ChipsRefCut();
 				}
 				else if(bettmp < 10){
-					// Any entry under 10, including 0, is raised to the minimum of 10, even above
-					// the balance.
+					// Any entry under 10, including 0, is raised to the minimum of 10; under 10
+					// chips the branch above takes ChipsRefCut instead.
 					bet = 10;
 				}
 				else {

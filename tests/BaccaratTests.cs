@@ -26,7 +26,8 @@ public class BaccaratTests : Game
 	[InlineData("", "10 4 10 5", "Lose...", 900)]
 	[InlineData("", "3 3 4 4", "Tie!!", 1000)]
 	[InlineData("Tie(side) x8", "3 3 4 4", "Tie!!", 1700)]
-	public void SideWonPaysDoubleAndTiePaysNineWithTheSideBet(string side, string cards, string result, float chips)
+	[InlineData("Tie(side) x8", "3 3 4 4", "Tie!!", 2500, "↑ 3")]
+	public void SideWonPaysDoubleAndTiePaysNineWithTheSideBet(string side, string cards, string result, float chips, string tieEntry = "")
 	{
 		Start("Baccarat", 1000);
 		if (side != "")
@@ -39,6 +40,10 @@ public class BaccaratTests : Game
 		if (side.StartsWith("Tie"))
 		{
 			Assert.True(Shows("Place your tie's bet. (10~)"));
+			if (tieEntry != "")
+			{
+				Play("click " + tieEntry);
+			}
 			Play("click BET");
 		}
 		Assert.True(Shows(result));
@@ -58,7 +63,8 @@ public class BaccaratTests : Game
 	[InlineData("10 1 2 2 8", 5)]
 	[InlineData("10 4 2 10 7", 6)]
 	[InlineData("10 4 2 10 6", 5)]
-	[InlineData("10 6 2 7 5", 5)]
+	[InlineData("10 6 2 7 5", 6)]
+	[InlineData("7 6 10 10", 4)]
 	public void DrawingFollowsTheTotalsAndThePlayersThirdCard(string cards, int dealt)
 	{
 		Start("Baccarat", 1000);

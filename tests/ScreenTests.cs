@@ -30,12 +30,13 @@ public class ScreenTests : Game
 		Assert.True(Has(gamestart));
 		Assert.True(File.Exists("save1"));
 		Assert.True(Shows(" BlackJack"));
-		Status.ChipAdd(400);
+		Status.ChipAdd(1400);
 		Start("Title");
 		Play("click GameStart");
-		Assert.Equal(500, Status.ChipsRef());
+		Assert.Equal(1500, Status.ChipsRef());
 		Assert.True(Has(gamestart));
 		Assert.True(Shows(" BlackJack"));
+		Assert.False(Has(win1000));
 	}
 
 	[Fact]
@@ -109,6 +110,10 @@ public class ScreenTests : Game
 		Play("click ↑ 3", "click BET");
 		Assert.True(Shows("Bet: 100"));
 		Assert.Equal(400, Status.ChipsRef());
+		Start("Sample", 7);
+		Play("click BET");
+		Assert.True(Shows("Bet: 0"));
+		Assert.Equal(7, Status.ChipsRef());
 		Start("Sample");
 		Play("click END");
 		Assert.True(Shows(" BlackJack"));

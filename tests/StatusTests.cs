@@ -92,5 +92,6 @@ public class StatusTests : Game
 		Assert.False(new SaveLoadController().LoadSaveFile(3));
 		File.WriteAllText("save4", "not a save");
 		Assert.False(new SaveLoadController().LoadSaveFile(4));
+		File.Open("tmp4", FileMode.Open, FileAccess.ReadWrite, FileShare.None).Close();
 	}
 }

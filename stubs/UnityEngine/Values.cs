@@ -35,6 +35,8 @@ namespace UnityEngine
 
 		public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0f, 1f);
 
+		public static float Max(float a, float b) => Math.Max(a, b);
+
 		/// <summary>The shortest turn from current to target, in -180 to 180 degrees.</summary>
 		public static float DeltaAngle(float current, float target)
 		{
