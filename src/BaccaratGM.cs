@@ -79,7 +79,7 @@ public class BaccaratGM : MonoBehaviour {
 		if (goSwit && Input.GetMouseButtonDown(0)) {
 			goSwit = false;
 			chipSwit = false;
-			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(1, 1f);
+			SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(SceneType.GameScene1, 1f);
 		}
 		
 		// A result screen is up. A click destroys every dealt card object and nulls its field, so
@@ -338,7 +338,7 @@ public class BaccaratGM : MonoBehaviour {
 				side = 1;
 				tie = 0;
 				chipSwit = false;
-				SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(1, 1f);
+				SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(SceneType.GameScene1, 1f);
 			}
 
 			if (side == 1) {

@@ -1,6 +1,5 @@
 /// <summary>
-/// Build indexes of scenes for FadeManager.LoadLevel; GameScene1 is the map, index 1, which
-/// BaccaratGM and BetSample pass as a number.
+/// Build indexes of scenes for FadeManager.LoadLevel; GameScene1 is the map, index 1.
 /// </summary>
 public static class SceneType
 {

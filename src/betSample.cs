@@ -111,7 +111,7 @@ public class BetSample : MonoBehaviour {
 			//Btn
 			if( GUI.Button( new Rect(767 * scale, 620 * scale, 100 * scale, 50 * scale), "END",buttonStyle) ) {
 				// Leaves for level 1 with a one-second fade without touching the entered bet.
-				SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(1, 1f);
+				SingletonMonoBehaviour<FadeManager>.Instance.LoadLevel(SceneType.GameScene1, 1f);
 			}
 			
 			//Btn
