@@ -13,7 +13,7 @@ public class SaveLoadController{
 	// return  true    easy
 	// return  false   errer
 	public bool MakeSaveFile(int fileNumber){
-		EncryptDecryptController test = new EncryptDecryptController();
+		EncryptDecryptController encryptDecryptController = new EncryptDecryptController();
 		bool success = false;
 		System.IO.FileStream fs;
 
@@ -51,7 +51,7 @@ public class SaveLoadController{
 		fs.Close();
 		try {
 			// A false result from EncryptFile is not checked; only an exception fails the save.
-			test.EncryptFile( saveTmpFile, saveFile, "p@ssw0rd");
+			encryptDecryptController.EncryptFile( saveTmpFile, saveFile, "p@ssw0rd");
 		} catch {
 			return success;
 		}
@@ -70,7 +70,7 @@ public class SaveLoadController{
 
 	// Read Save File
 	public bool LoadSaveFile(int fileNumber){
-		EncryptDecryptController test = new EncryptDecryptController();
+		EncryptDecryptController encryptDecryptController = new EncryptDecryptController();
 		bool success = false;
 		
 		string saveTmpFile = "tmp" + fileNumber;
@@ -79,7 +79,7 @@ public class SaveLoadController{
 		//Compose Encrypt File 
 		try {
 			// Decrypts into the same tmpN name the save step uses.
-			test.DecryptFile( saveFile, saveTmpFile, "p@ssw0rd");
+			encryptDecryptController.DecryptFile( saveFile, saveTmpFile, "p@ssw0rd");
 		} catch {
 			return success;
 		}

@@ -8,33 +8,33 @@ public class SaveMenu_example : MonoBehaviour {
     void OnGUI()
     {
         // A new controller each pass is harmless since it holds no state.
-        SaveLoadController savelord= new SaveLoadController();
+        SaveLoadController saveLoadController= new SaveLoadController();
 
         GUI.Box( new Rect( 10, 10, 190, 140 ), "Save & Lord");
 
         if( GUI.Button( new Rect( 20, 40, 80, 20 ), "save1") ) {
-            if( savelord.MakeSaveFile(1) ) {
+            if( saveLoadController.MakeSaveFile(1) ) {
                 Debug.Log("save1 OK!");
             } else {
                 Debug.Log("can't saved 1");               
             }
         }
         if( GUI.Button( new Rect( 20, 65, 80, 20 ), "save2") ) {
-            if( savelord.MakeSaveFile(2) ) {
+            if( saveLoadController.MakeSaveFile(2) ) {
                 Debug.Log("save2 OK!");
             } else {
                 Debug.Log("can't saved 2");               
             }
         }
         if( GUI.Button( new Rect( 20, 90, 80, 20 ), "save3") ) {
-            if( savelord.MakeSaveFile(3) ) {
+            if( saveLoadController.MakeSaveFile(3) ) {
                 Debug.Log("save3 OK!");
             } else {
                 Debug.Log("can't saved 3");               
             }
         }
         if( GUI.Button( new Rect( 20, 115, 80, 20 ), "save4") ) {
-            if( savelord.MakeSaveFile(4) ) {
+            if( saveLoadController.MakeSaveFile(4) ) {
                 Debug.Log("save4 OK!");
             } else {
                 Debug.Log("can't saved 4");               
@@ -42,28 +42,28 @@ public class SaveMenu_example : MonoBehaviour {
         }
 
         if( GUI.Button( new Rect( 110, 40, 80, 20 ), "lord1") ) {
-            if( savelord.LoadSaveFile(1) ) {
+            if( saveLoadController.LoadSaveFile(1) ) {
                 Debug.Log("lord1 OK!");
             } else {
                 Debug.Log("can't lorded 1");               
             }
         }
         if( GUI.Button( new Rect( 110, 65, 80, 20 ), "lord2") ) {
-            if( savelord.LoadSaveFile(2) ) {
+            if( saveLoadController.LoadSaveFile(2) ) {
                 Debug.Log("lord2 OK!");
             } else {
                 Debug.Log("can't lorded 2");               
             }
         }
         if( GUI.Button( new Rect( 110, 90, 80, 20 ), "lord3") ) {
-            if( savelord.LoadSaveFile(3) ) {
+            if( saveLoadController.LoadSaveFile(3) ) {
                 Debug.Log("lord3 OK!");
             } else {
                 Debug.Log("can't lorded 3");               
             }
         }
         if( GUI.Button( new Rect( 110, 115, 80, 20 ), "lord4") ) {
-            if( savelord.LoadSaveFile(4) ) {
+            if( saveLoadController.LoadSaveFile(4) ) {
                 Debug.Log("lord4 OK!");
             } else {
                 Debug.Log("can't lorded 4");               

@@ -20,7 +20,7 @@ public class StatusManager : SingletonMonoBehaviour<StatusManager>
 	}
 	
 	private float chips;
-	private float diff;
+	private float roundStartChips;
 	/// <summary>
 	/// Size must equal the number of TrophyName members; an index past 37 throws.
 	/// </summary>
@@ -110,7 +110,7 @@ public class StatusManager : SingletonMonoBehaviour<StatusManager>
 		trophy[36] = new Trophy("Rouletteで単賭けして勝利した。", rtSingle);
 		trophy[37] = new Trophy("全ての称号を手に入れた。", allTrophy);
 		// Marks the start of the first round, so GameEnd measures the change from here.
-		diff = chips;
+		roundStartChips = chips;
 	}
 
 	public float ChipsRef()
@@ -175,7 +175,7 @@ public class StatusManager : SingletonMonoBehaviour<StatusManager>
 	{
 		chips = init;
 		// A loaded or set balance is no round's win, so the next GameEnd measures from here.
-		diff = init;
+		roundStartChips = init;
 	}
 
 	public bool GetFlag(TrophyName name)
@@ -255,41 +255,42 @@ public class StatusManager : SingletonMonoBehaviour<StatusManager>
 	}
 
 	/// <summary>
-	/// Call once per finished round; diff holds the balance at the previous round's end, so chips
-	/// minus diff is this round's net result.
+	/// Call once per finished round; roundStartChips holds the balance at the previous round's end,
+	/// so chips minus roundStartChips is this round's net result.
 	/// </summary>
 	public void GameEnd()
 	{
-		// E.g. diff 2000 and chips 13500 is a net +11500, earning win1000 and win10000 together.
-		if (!GetFlag(TrophyName.win1000) && chips - diff >= 1000)
+		// E.g. roundStartChips 2000 and chips 13500 is a net +11500, earning win1000 and win10000
+		// together.
+		if (!GetFlag(TrophyName.win1000) && chips - roundStartChips >= 1000)
 		{
 			GetTrophy(TrophyName.win1000);
 		}
-		if (!GetFlag(TrophyName.win10000) && chips - diff >= 10000)
+		if (!GetFlag(TrophyName.win10000) && chips - roundStartChips >= 10000)
 		{
 			GetTrophy(TrophyName.win10000);
 		}
-		if (!GetFlag(TrophyName.win100000) && chips - diff >= 100000)
+		if (!GetFlag(TrophyName.win100000) && chips - roundStartChips >= 100000)
 		{
 			GetTrophy(TrophyName.win100000);
 		}
-		if (!GetFlag(TrophyName.win1000000) && chips - diff >= 1000000)
+		if (!GetFlag(TrophyName.win1000000) && chips - roundStartChips >= 1000000)
 		{
 			GetTrophy(TrophyName.win1000000);
 		}
-		if (!GetFlag(TrophyName.loss1000) && chips - diff <= -1000)
+		if (!GetFlag(TrophyName.loss1000) && chips - roundStartChips <= -1000)
 		{
 			GetTrophy(TrophyName.loss1000);
 		}
-		if (!GetFlag(TrophyName.loss10000) && chips - diff <= -10000)
+		if (!GetFlag(TrophyName.loss10000) && chips - roundStartChips <= -10000)
 		{
 			GetTrophy(TrophyName.loss10000);
 		}
-		if (!GetFlag(TrophyName.loss100000) && chips - diff <= -100000)
+		if (!GetFlag(TrophyName.loss100000) && chips - roundStartChips <= -100000)
 		{
 			GetTrophy(TrophyName.loss100000);
 		}
-		if (!GetFlag(TrophyName.loss1000000) && chips - diff <= -1000000)
+		if (!GetFlag(TrophyName.loss1000000) && chips - roundStartChips <= -1000000)
 		{
 			GetTrophy(TrophyName.loss1000000);
 		}
@@ -301,7 +302,7 @@ public class StatusManager : SingletonMonoBehaviour<StatusManager>
 			chips = 100;
 		}
 		// Taken after the bankrupt reset, so the next round measures from 100.
-		diff = chips;
+		roundStartChips = chips;
 	}
 }
 

@@ -18,13 +18,13 @@ public class TrophyGUI : MonoBehaviour {
 
     private StatusManager.TrophyName trophyName;
 
-    enum Lank
+    enum Rank
     {
         bronze,
         silver,
         gold
     }
-    Lank lank;
+    Rank rank;
 
 	// Use this for initialization
 	void Start () {
@@ -59,7 +59,7 @@ public class TrophyGUI : MonoBehaviour {
             // Trophy ids run in enum order: bronze from gamestart up to GetBronzeLastNum, silver
             // up to GetSilverLastNum, gold up to GetGoldLastNum. Reordering TrophyName moves
             // trophies between ranks.
-            if (lank == Lank.bronze)
+            if (rank == Rank.bronze)
             {
                 trophyName = StatusManager.TrophyName.gamestart;
                 // Rows of five cells: 126-unit spacing and 105-unit icons on the 1024x768 layout.
@@ -85,7 +85,7 @@ public class TrophyGUI : MonoBehaviour {
                 }
             }
 
-            if (lank == Lank.silver)
+            if (rank == Rank.silver)
             {
                 // Silver starts right after the last bronze id, with no gap.
                 trophyName = (StatusManager.TrophyName)(SingletonMonoBehaviour<StatusManager>.Instance.GetBronzeLastNum() + 1);
@@ -108,7 +108,7 @@ public class TrophyGUI : MonoBehaviour {
                 }
             }
 
-            if (lank == Lank.gold)
+            if (rank == Rank.gold)
             {
                 trophyName = (StatusManager.TrophyName)(SingletonMonoBehaviour<StatusManager>.Instance.GetSilverLastNum() + 1);
                 for (i = 0; (int)trophyName <= SingletonMonoBehaviour<StatusManager>.Instance.GetGoldLastNum(); i++)
@@ -134,20 +134,20 @@ public class TrophyGUI : MonoBehaviour {
             //矢印
             buttonStyle.fontSize = (int)(30 * sc);
 
-            // Arrows step through the enum and stop at bronze and gold, which keeps lank in range.
-            if (lank != Lank.bronze)
+            // Arrows step through the enum and stop at bronze and gold, which keeps rank in range.
+            if (rank != Rank.bronze)
             {
                 if (GUI.Button(new Rect(265 * sc, 259 * sc, 50 * sc, 50 * sc), "←", buttonStyle))
                 {
-                    lank--;
+                    rank--;
                 }
             }
 
-            if (lank != Lank.gold)
+            if (rank != Rank.gold)
             {
                 if (GUI.Button(new Rect(965 * sc, 259 * sc, 50 * sc, 50 * sc), "→", buttonStyle))
                 {
-                    lank++;
+                    rank++;
                 }
             }
         }        
