@@ -54,7 +54,7 @@ public class BetSample : MonoBehaviour {
 			GUI.Box (new Rect (397 * scale, 339 * scale, 70 * scale, 90 * scale), "" + (int)bet1000  , boxStyle);
 			GUI.Box (new Rect (477 * scale, 339 * scale, 70 * scale, 90 * scale), "" + (int)bet100   , boxStyle);
 			GUI.Box (new Rect (557 * scale, 339 * scale, 70 * scale, 90 * scale), "" + (int)bet10    , boxStyle);
-			GUI.Box (new Rect (637 * scale, 339 * scale, 70 * scale, 90 * scale), "" + (int)0        , boxStyle);
+			GUI.Box (new Rect (637 * scale, 339 * scale, 70 * scale, 90 * scale), "" + 0             , boxStyle);
 			
 			// Example: digits 0,1,2,5 give bettmp 1250.
 			buttonStyle.fontSize = (int)(35 * scale);

@@ -116,7 +116,6 @@ public class DeckMaster : MonoBehaviour {
 
     public int RemainCard()
     {
-        // 52 must stay equal to deck.Length.
-        return 52 - top;
+        return deck.Length - top;
     }
 }
